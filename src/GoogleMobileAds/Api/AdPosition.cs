@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api {
+    /// <summary>
+    /// Screen anchor for a banner, passed to CreateBannerView with the size.
+    /// </summary>
+    public enum AdPosition {
+        Top,
+        Bottom,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight
+    }
+}
