@@ -98,6 +98,9 @@ public class AchBtn : MonoBehaviour {
 				AchInfo.state = true;
 				AchInfo.num = num;
 			}
+			// A tick is saved at once, so the popup doesn't show it again on the next start.
+			if (Data.ach [num] == 1)
+				Data.SaveCountData();
 		}
 	}
 
