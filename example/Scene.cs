@@ -76,7 +76,9 @@ public class Scene
 		buttons.achCanvas = ach.GetComponent<Canvas>();
 		buttons.listCanvas = list.GetComponent<Canvas>();
 		buttons.BG = Add<Image>("BG", null);
-		buttons.text = Add<Text>("Text", Add<RectTransform>("CountInput", game));
+		GameObject input = new GameObject("CountInput");
+		input.transform.SetParent(game);
+		buttons.text = Add<Text>("Text", input.transform);
 		buttons.gameObject.AddComponent<AudioSource>();
 		buttons.gameObject.AddComponent<AudioPlay>().clip = new[] { "hatch", "screen", "sell", "monster" }.Select(n => new AudioClip { name = n }).ToArray();
 
