@@ -14,7 +14,7 @@ public class GameTests
 	Scene scene;
 
 	// Starts the game as a new run would; a fresh run begins with no save.
-	Scene Start(bool fresh = true)
+	void Start(bool fresh = true)
 	{
 		GameObject.scene.Clear();
 		AdInterstitial.ins = null;
@@ -22,7 +22,7 @@ public class GameTests
 		if (fresh)
 			PlayerPrefs.DeleteAll();
 		Console.SetOut(output = new StringWriter());
-		return scene = new Scene();
+		scene = new Scene();
 	}
 
 	static T Find<T>(string name) => GameObject.Find(name).GetComponent<T>();
