@@ -65,8 +65,8 @@ public class AchBtn : MonoBehaviour {
 	{
 		timer += Time.deltaTime;
 		// Checks begin 1.5 seconds after the first frame. The timer is never reset, so after that
-		// it checks every frame until done.
-		if (timer > 1.5f && Data.ach [num] == 0) 
+		// it checks every frame until done, waiting while another popup request is unshown.
+		if (timer > 1.5f && Data.ach [num] == 0 && !AchInfo.state) 
 		{
 			if(data["type"].ToString() == "Monster" || data["type"].ToString() == "Sell")
 			{

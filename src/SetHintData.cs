@@ -46,7 +46,7 @@ public class SetHintData : MonoBehaviour {
 		// With an empty mon list, the count is shown at once.
 		if(this.state)
 		{
-			count.text = "回數：" + Data.monsters.monsters[n].specialNum.ToString("#,#") + "回";
+			count.text = "回數：" + Data.monsters.monsters[n].specialNum.ToString("#,0") + "回";
 		}
 	}
 }

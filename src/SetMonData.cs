@@ -22,7 +22,7 @@ public class SetMonData : MonoBehaviour
         level.sprite = Resources.Load<Sprite>("Image/Level_" + Data.monsters.monsters[n].level);//更新等級
         info.text = Data.monsters.monsters[n].info;                                  //更新攻防
         if (Data.monsters.monsters[n].specialNum >= 0)
-            info.text = info.text + Data.monsters.monsters[n].specialNum.ToString("#,#") + "回";
+            info.text = info.text + Data.monsters.monsters[n].specialNum.ToString("#,0") + "回";
         sell.text = "價值：" + Data.monsters.monsters[n].sellCount.ToString(); //更新價值
         pText.text = Data.monsters.monsters[n].pName;
         Sprite mSprite = Resources.Load<Sprite>("Monster/" + Data.monsters.monsters[n].path);
