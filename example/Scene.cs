@@ -120,24 +120,26 @@ public class Scene
 		Frames();
 	}
 
-	// Runs two seconds of game time, then prints what changed on screen.
+	// Runs two seconds of game time and prints what changes on screen frame by frame.
 	void Frames()
 	{
 		for (int i = 0; i < 2 / frame; i++)
-			MonoBehaviour.Frame(frame);
-		foreach (string w in windows)
 		{
-			bool now = GameObject.Find(w).transform.localScale != Vector3.zero;
-			if (now != open.GetValueOrDefault(w))
-				Console.WriteLine(w + (now ? " opened" : " closed"));
-			open[w] = now;
-		}
-		foreach (Text t in GameObject.scene.Select(g => g.GetComponent<Text>()).Where(t => t != null))
-			if (t.text != "" && t.text != shown.GetValueOrDefault(t) && OnScreen(t.transform))
+			MonoBehaviour.Frame(frame);
+			foreach (string w in windows)
 			{
-				shown[t] = t.text;
-				Console.WriteLine(t.transform.parent.gameObject.name + "/" + t.gameObject.name + ": " + t.text);
+				bool now = GameObject.Find(w).transform.localScale != Vector3.zero;
+				if (now != open.GetValueOrDefault(w))
+					Console.WriteLine(w + (now ? " opened" : " closed"));
+				open[w] = now;
 			}
+			foreach (Text t in GameObject.scene.Select(g => g.GetComponent<Text>()).Where(t => t != null))
+				if (t.text != "" && t.text != shown.GetValueOrDefault(t) && OnScreen(t.transform))
+				{
+					shown[t] = t.text;
+					Console.WriteLine(t.transform.parent.gameObject.name + "/" + t.gameObject.name + ": " + t.text);
+				}
+		}
 	}
 
 	static bool OnScreen(Transform t) => t == null || t.localScale != Vector3.zero && t.GetComponent<Canvas>()?.enabled != false && OnScreen(t.parent);
