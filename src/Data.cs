@@ -132,7 +132,7 @@ public class Data : MonoBehaviour {
 			if(data.specialNum == nowCount)
 			{
 				mName.text = data.mName;
-				Sprite s = Resources.Load<Sprite>("Monster/" + data.path.ToString());
+				Sprite s = Resources.Load<Sprite>("Monster/" + data.path);
 				mImage.sprite = s;
 				// Height is fixed at 400 and width keeps the sprite's ratio; a 200×100 sprite
 				// becomes 800×400.
@@ -221,7 +221,7 @@ public class Data : MonoBehaviour {
 			// The upper bound is exclusive, so every entry in the list can be drawn.
 			index = UnityEngine.Random.Range(0,tempMonsters.Count);
 			mName.text = tempMonsters[index].mName;
-			Sprite s = Resources.Load<Sprite>("Monster/" + tempMonsters[index].path.ToString());
+			Sprite s = Resources.Load<Sprite>("Monster/" + tempMonsters[index].path);
 			mImage.sprite = s;
 			mImage.GetComponent<RectTransform>().sizeDelta = new Vector2(400 * s.rect.width / s.rect.height, 400);
 			int n = tempMonsters[index].number;
